@@ -2,6 +2,10 @@ using UnityEngine;
 
 public partial class collision : MonoBehaviour
 {
+	public GameObject stressBar, asd, achie, preset, later, actionButton;
+	public AudioClip clip;
+	public int Splace;
+	bool active, ended;
 
 	
 

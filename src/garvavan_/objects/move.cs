@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class move : MonoBehaviour
 {
+	public float velocity;
+	public bool playing = true;
+	Vector2[] directions = new Vector2[4];
 	
 	// Use this for initialization
 	void Start()

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class sound : MonoBehaviour
 {
+	public AudioClip perro, agua, sillon, puerta;
 
 	
 	// Use this for initialization

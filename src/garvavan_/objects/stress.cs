@@ -2,6 +2,10 @@ using UnityEngine;
 
 public partial class stress : MonoBehaviour
 {
+	public Texture2D emptyTex, fullTex;
+	public float barDisplay;
+	public bool wait;
+	public GameObject move, fin;
 	public Vector2 pos = new Vector2(20, 40);
 	public Vector2 size = new Vector2(60, 20);
 	public float progress = 0.000005f;

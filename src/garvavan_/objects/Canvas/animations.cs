@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class animations : MonoBehaviour
 {
+	public GameObject[] game;
 
 	// Use this for initialization
 	void Start ()

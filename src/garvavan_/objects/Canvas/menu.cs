@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class menu : MonoBehaviour
 {
+    public GameObject intro, men;
 
     
     // Use this for initialization

@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class camera:MonoBehaviour
 {
+	public GameObject first, second, third, game, qwe, camara, win;
+	public GameObject[] list;
+	public int[] place = new int[9];
+	public Sprite yes, no;
+	public AudioClip won;
 	
 	public void endGame2()
 	{

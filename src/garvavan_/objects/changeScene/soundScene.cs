@@ -2,6 +2,10 @@ using UnityEngine;
 
 public partial class changeScene : MonoBehaviour
 {
+    public GameObject camera, anim1, anim2, anim3, player, living, kitchen, room, actionButton;
+    public AudioClip clip;
+    public int exit;
+    bool active;
 
     
 
