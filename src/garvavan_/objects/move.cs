@@ -27,11 +27,11 @@ public partial class move : MonoBehaviour
 				GetComponent<Animator> ().SetInteger ("direction", 10);
 
 			} else {
-				Vector2 joistickAxis = new Vector2 (Input.GetAxis ("Horizontal"), Input.GetAxis ("Vertical"));
+				Vector2 joystickAxis = new Vector2 (Input.GetAxis ("Horizontal"), Input.GetAxis ("Vertical"));
 
-				joistickAxis.Normalize ();
+				joystickAxis.Normalize ();
 
-				float distance = Vector2.Distance (directions [0], joistickAxis);	
+				float distance = Vector2.Distance (directions [0], joystickAxis);	
 			
 				float check;
 			
@@ -39,7 +39,7 @@ public partial class move : MonoBehaviour
 
 				for (int i = 0; i < 4; i++) {
 				
-					check = Vector2.Distance (directions [i], joistickAxis);
+					check = Vector2.Distance (directions [i], joystickAxis);
 				
 					if (distance > check) {			
 						distance = check;
